@@ -115,7 +115,7 @@ public class FactoryCrystalHolderButtonTrigger : MonoBehaviour {
 		Control.isPipeRotating[this.collectorNumber] = false;
 		
 		//save game after rotation		
-		SaveGame linkToScript_Save = (SaveGame) GameObject.Find("_Manager").GetComponent(typeof(SaveGame));
+		SaveLoad linkToScript_Save = (SaveLoad) GameObject.Find("_Manager").GetComponent(typeof(SaveLoad));
 		linkToScript_Save.Save();		
 	}
 	
@@ -146,7 +146,7 @@ public class FactoryCrystalHolderButtonTrigger : MonoBehaviour {
 		Control.player.transform.parent = null;		
 		
 		//save game after movement		
-		SaveGame linkToScript_Save = (SaveGame) GameObject.Find("_Manager").GetComponent(typeof(SaveGame));
+		SaveLoad linkToScript_Save = (SaveLoad) GameObject.Find("_Manager").GetComponent(typeof(SaveLoad));
 		linkToScript_Save.Save();		
 		
 	}

@@ -11,7 +11,7 @@ public class LODdoubleTrigger : MonoBehaviour
 	{
 		if (collision.gameObject.tag == "Player")
 		{
-			bi component = (bi)GameObject.Find("_Manager").GetComponent(typeof(bi));
+			AreaVisibilityToggle component = (AreaVisibilityToggle)GameObject.Find("_Manager").GetComponent(typeof(AreaVisibilityToggle));
 			component.showHide(groupToHide, false);
 			component.showHide(groupToShow, true);
 		}
@@ -31,7 +31,7 @@ public class LODtrigger : MonoBehaviour
 	{
 		if (collision.gameObject.tag == "Player")
 		{
-			bi component = (bi)GameObject.Find("_Manager").GetComponent(typeof(bi));
+			AreaVisibilityToggle component = (AreaVisibilityToggle)GameObject.Find("_Manager").GetComponent(typeof(AreaVisibilityToggle));
 			component.showHide(groupToHide, show);
 			if (newLoaction != string.Empty)
 			{

@@ -416,7 +416,7 @@ public class SaveLoad : MonoBehaviour{
 		TouchNav.rotationX = PlayerPrefs.GetFloat("PlayerAngle");
 		Control.location = PlayerPrefs.GetString("location");
 		
-		LocationManager loadScript = GameObject.Find("_Manager").GetComponent(typeof(LocationManager)) as LocationManager;
+		AreaVisibilityToggle loadScript = GameObject.Find("_Manager").GetComponent(typeof(AreaVisibilityToggle)) as AreaVisibilityToggle;
 		loadScript.showHide("cave01", false);
 		loadScript.showHide(Control.location, true);
 		
@@ -977,50 +977,7 @@ public class SaveLoad : MonoBehaviour{
 		
 		//reactors in factory are on
 		if(PlayerPrefs.GetInt("isReactorsOn") == 1){
-			tGO = GameObject.Find("Audio_Reactor1");
-			tGO.audio.Play();
-			tGO = GameObject.Find("Audio_Reactor2");
-			tGO.audio.Play();
-			tGO = GameObject.Find("Audio_Reactor3");
-			tGO.audio.Play();
-			tGO = GameObject.Find("Audio_Reactor4");
-			tGO.audio.Play();
-			tGO = GameObject.Find("Audio_Reactor5");
-			tGO.audio.Play();
-			tGO = GameObject.Find("Audio_Reactor6");
-			tGO.audio.Play();
-			
-			tGO = GameObject.Find("GroundGlow");
-			float GroundY = .03f;
-			tGO.transform.position = new Vector3(tGO.transform.position.x, GroundY, tGO.transform.position.z);
-			tGO = GameObject.Find("KlunasHotRods");
-			int KrodsY = 0;
-			tGO.transform.position = new Vector3(tGO.transform.position.x, KrodsY, tGO.transform.position.z);
-			
-			tGO = GameObject.Find("Wall");
-			tGO.transform.renderer.material.SetFloat("_FadeValue", 1);
-			tGO = GameObject.Find("SphereRoomPipes");
-			tGO.transform.renderer.material.SetFloat("_FadeValue", 1);
-			tGO = GameObject.Find("Klunas2001");
-			tGO.transform.renderer.material.SetFloat("_FadeValue", 1);
-			tGO = GameObject.Find("Klunas2002");
-			tGO.transform.renderer.material.SetFloat("_FadeValue", 1);
-			tGO = GameObject.Find("Klunas2003");
-			tGO.transform.renderer.material.SetFloat("_FadeValue", 1);
-			tGO = GameObject.Find("Klunas2004");
-			tGO.transform.renderer.material.SetFloat("_FadeValue", 1);
-			tGO = GameObject.Find("Klunas2005");
-			tGO.transform.renderer.material.SetFloat("_FadeValue", 1);
-			tGO = GameObject.Find("Klunas2006");
-			tGO.transform.renderer.material.SetFloat("_FadeValue", 1);
-			tGO = GameObject.Find("SymbolScreenMain");
-			tGO.transform.renderer.material.SetTextureScale("_MainTex", new Vector2(1,1));
-			
-			Control.isCollectorBeamOn[0] = true;
-			Control.isReactorsOn = true;
-			
-			tGO = GameObject.Find("Tram");
-			tGO.transform.localPosition = new Vector3(0,0,-1.85f);
+			ReactorsOn();
 		}
 
 		/*--------------------------------------*/
@@ -1178,5 +1135,54 @@ public class SaveLoad : MonoBehaviour{
 		
 		
 		
+	}
+	/*--------------------------------------*/
+	//REACTORS ON
+	//the reactors in the factory come on: sounds, glow, rods, fades, symbol screen, beam and tram.
+	public virtual void ReactorsOn(){
+		tGO = GameObject.Find("Audio_Reactor1");
+		tGO.audio.Play();
+		tGO = GameObject.Find("Audio_Reactor2");
+		tGO.audio.Play();
+		tGO = GameObject.Find("Audio_Reactor3");
+		tGO.audio.Play();
+		tGO = GameObject.Find("Audio_Reactor4");
+		tGO.audio.Play();
+		tGO = GameObject.Find("Audio_Reactor5");
+		tGO.audio.Play();
+		tGO = GameObject.Find("Audio_Reactor6");
+		tGO.audio.Play();
+		
+		tGO = GameObject.Find("GroundGlow");
+		float GroundY = .03f;
+		tGO.transform.position = new Vector3(tGO.transform.position.x, GroundY, tGO.transform.position.z);
+		tGO = GameObject.Find("KlunasHotRods");
+		int KrodsY = 0;
+		tGO.transform.position = new Vector3(tGO.transform.position.x, KrodsY, tGO.transform.position.z);
+		
+		tGO = GameObject.Find("Wall");
+		tGO.transform.renderer.material.SetFloat("_FadeValue", 1);
+		tGO = GameObject.Find("SphereRoomPipes");
+		tGO.transform.renderer.material.SetFloat("_FadeValue", 1);
+		tGO = GameObject.Find("Klunas2001");
+		tGO.transform.renderer.material.SetFloat("_FadeValue", 1);
+		tGO = GameObject.Find("Klunas2002");
+		tGO.transform.renderer.material.SetFloat("_FadeValue", 1);
+		tGO = GameObject.Find("Klunas2003");
+		tGO.transform.renderer.material.SetFloat("_FadeValue", 1);
+		tGO = GameObject.Find("Klunas2004");
+		tGO.transform.renderer.material.SetFloat("_FadeValue", 1);
+		tGO = GameObject.Find("Klunas2005");
+		tGO.transform.renderer.material.SetFloat("_FadeValue", 1);
+		tGO = GameObject.Find("Klunas2006");
+		tGO.transform.renderer.material.SetFloat("_FadeValue", 1);
+		tGO = GameObject.Find("SymbolScreenMain");
+		tGO.transform.renderer.material.SetTextureScale("_MainTex", new Vector2(1,1));
+		
+		Control.isCollectorBeamOn[0] = true;
+		Control.isReactorsOn = true;
+		
+		tGO = GameObject.Find("Tram");
+		tGO.transform.localPosition = new Vector3(0,0,-1.85f);
 	}
 }

@@ -130,6 +130,49 @@ public class SimpleNav : UnityEngine.MonoBehaviour
 		fastForward.enabled = false;
 	}
 	
+	public virtual void Update()
+	{
+		// Touch input: walk buttons, snapshot button, or tap and look
+		if (UnityEngine.Input.touchCount > 0)
+		{
+			UnityEngine.Touch touch = UnityEngine.Input.GetTouch(0);
+			if (touch.phase == UnityEngine.TouchPhase.Began)
+			{
+				if (buttonForward.HitTest(touch.position))
+				{
+					isMoving = true;
+					moveSpeed = onGround ? GroundMoveSpeed : AirMoveSpeed;
+				}
+				else if (buttonBack.HitTest(touch.position))
+				{
+					isMoving = true;
+					moveSpeed = -BackMoveSpeed;
+				}
+				else if (buttonSnapshot.HitTest(touch.position))
+				{
+					CameraShot shot = ((CameraShot) GetComponent(typeof(CameraShot)));
+					shot.StartCoroutine_Auto(shot.screenShot());
+				}
+				else
+				{
+					interactWith();
+					touchOrigin = touch.position;
+					isRotating = true;
+				}
+			}
+			if (touch.phase == UnityEngine.TouchPhase.Moved && isRotating)
+			{
+				touchOffset = touch.position - touchOrigin;
+			}
+			if (touch.phase == UnityEngine.TouchPhase.Ended)
+			{
+				isMoving = false;
+				isRotating = false;
+				touchOffset = UnityEngine.Vector2.zero;
+			}
+		}
+	}
+	
 	public virtual void interactWith()
 	{
 		ray = Control.mainCamera.ScreenPointToRay(UnityEngine.Input.touches [0].position);
