@@ -89,6 +89,7 @@ public static class Scene
 		Sign sign = Touchable("Sign001").AddComponent<Sign>();
 		sign.collectorNumber = 1;
 		sign.beamObject = Find("SphereRoomGlow1");
+		sign.beamObject.renderer.enabled = false;
 		sign.r = 0.5f;
 		sign.g = 0.25f;
 		sign.b = 0.1f;
