@@ -12,20 +12,21 @@ public static class Host
 		string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		if (w.Length == 0)
 			return;
-		if (w[0] == "tap" && w.Length == 2 && GameObject.Find(w[1]))
-			Tap(w[1]);
+		string name = line.Trim().Substring(w[0].Length).Trim();
+		if (w[0] == "tap" && GameObject.Find(name))
+			Tap(name);
 		else if (w[0] == "hold" && w.Length == 3 && GameObject.Find(w[1]))
 			Hold(w[1], int.Parse(w[2]));
 		else if (w[0] == "drag" && w.Length == 4)
 			Drag(Number(w[1]), Number(w[2]), int.Parse(w[3]));
 		else if (w[0] == "key" && w.Length == 3)
 			Key(w[1], int.Parse(w[2]));
-		else if (w[0] == "walk" && w.Length == 2 && GameObject.Find(w[1]))
-			Walk(w[1]);
+		else if (w[0] == "walk" && GameObject.Find(name))
+			Walk(name);
 		else if (w[0] == "wait" && w.Length == 2)
 			Wait(int.Parse(w[1]));
-		else if (w[0] == "show" && w.Length == 2 && GameObject.Find(w[1]))
-			Show(w[1]);
+		else if (w[0] == "show" && GameObject.Find(name))
+			Show(name);
 		else
 			Console.WriteLine("unknown line, skipped: " + line);
 	}
