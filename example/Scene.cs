@@ -112,6 +112,7 @@ public static class Scene
 		disc.isBeam = true;
 		disc.objectToRotate = Trigger("FactoryPipe01", new Vector3(90, 1, 0));
 		disc.objectToRotate.AddComponent<FactoryPipe01>();
+		disc.objectToRotate.transform.rotation = Quaternion.Euler(270, 180, 0);
 		disc.rotationTime = 1;
 		disc.state = new Vector3[] { new Vector3(270, 180, 0), new Vector3(180, 180, 0), new Vector3(90, 180, 0) };
 		disc.lightmaps = new Texture[] { new Texture2D(1, 1), new Texture2D(1, 1), new Texture2D(1, 1) };
