@@ -49,7 +49,8 @@ namespace UnityEngine
 			}
 		}
 
-		//one frame: Awake and Start of new scripts, FixedUpdate, a physics step, Update, coroutines
+		//one frame: Awake and Start of new scripts, FixedUpdate, a physics step, Update, coroutines.
+		//Awake waits for the frame, as at a scene's load: every object is there and its fields are set.
 		public static void Frame()
 		{
 			foreach (MonoBehaviour m in Take(toAwake))
