@@ -57,15 +57,7 @@ public class NavigationTests : Game
 	}
 
 	[Fact]
-	public void TappingAnInteractiveObjectWithinReachUsesIt()
-	{
-		Run("tap Valve201");
-		Assert.Equal(2, Control.valveCurrentState[1]);
-		Assert.Contains("Valve", output.ToString());
-	}
-
-	[Fact]
-	public void ATapNeedsTheInteractiveTagAndReach()
+	public void ATapUsesAnInteractiveObjectWithinReachOnly()
 	{
 		Find("Valve201").tag = "Untagged";
 		Run("tap Valve201");
@@ -73,5 +65,8 @@ public class NavigationTests : Game
 		Control.player.transform.position = new Vector3(0, 1, -1);
 		Run("tap Valve201");
 		Assert.Equal(1, Control.valveCurrentState[1]);
+		Run("walk Start", "tap Valve201");
+		Assert.Equal(2, Control.valveCurrentState[1]);
+		Assert.Contains("Valve", output.ToString());
 	}
 }
