@@ -13,27 +13,29 @@ public static class Host
 		if (w.Length == 0)
 			return;
 		string name = line.Trim().Substring(w[0].Length).Trim();
+		int n;
+		float dx = 0, dy = 0;
 		if (w[0] == "tap" && GameObject.Find(name))
 			Tap(name);
-		else if (w[0] == "hold" && w.Length == 3 && GameObject.Find(w[1]))
-			Hold(w[1], int.Parse(w[2]));
-		else if (w[0] == "drag" && w.Length == 4)
-			Drag(Number(w[1]), Number(w[2]), int.Parse(w[3]));
-		else if (w[0] == "key" && w.Length == 3)
-			Key(w[1], int.Parse(w[2]));
+		else if (w[0] == "hold" && w.Length == 3 && GameObject.Find(w[1]) && int.TryParse(w[2], out n))
+			Hold(w[1], n);
+		else if (w[0] == "drag" && w.Length == 4 && Number(w[1], out dx) && Number(w[2], out dy) && int.TryParse(w[3], out n))
+			Drag(dx, dy, n);
+		else if (w[0] == "key" && w.Length == 3 && int.TryParse(w[2], out n))
+			Key(w[1], n);
 		else if (w[0] == "walk" && GameObject.Find(name))
 			Walk(name);
-		else if (w[0] == "wait" && w.Length == 2)
-			Wait(int.Parse(w[1]));
+		else if (w[0] == "wait" && w.Length == 2 && int.TryParse(w[1], out n))
+			Wait(n);
 		else if (w[0] == "show" && GameObject.Find(name))
 			Show(name);
 		else
 			Console.WriteLine("unknown line, skipped: " + line);
 	}
 
-	static float Number(string s)
+	static bool Number(string s, out float f)
 	{
-		return float.Parse(s, CultureInfo.InvariantCulture);
+		return float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out f);
 	}
 
 	//a touch begins where the object is seen through the active camera, then ends
@@ -105,6 +107,13 @@ public static class Host
 			parts.Add("renderer " + (o.renderer.enabled ? "on" : "off"));
 			foreach (KeyValuePair<string, object> v in o.renderer.material.values)
 				parts.Add(v.Key + " " + Convert.ToString(v.Value, CultureInfo.InvariantCulture));
+		}
+		GUITexture button = (GUITexture)o.GetComponent(typeof(GUITexture));
+		if (button)
+		{
+			Rect r = button.pixelInset;
+			parts.Add(string.Format(CultureInfo.InvariantCulture, "pixelInset ({0:0.##}, {1:0.##}, {2:0.##}, {3:0.##})", r.x, r.y, r.width, r.height));
+			parts.Add("button " + (button.enabled ? "on" : "off"));
 		}
 		if (o.audio)
 			parts.Add("sound " + (o.audio.isPlaying ? "playing" : "silent"));
