@@ -114,6 +114,11 @@ public class FactoryCrystalHolderButtonTrigger : MonoBehaviour {
 		
 		Control.isPipeRotating[this.collectorNumber] = false;
 		
+		//unlock player after rotation
+		if(lockPlayer == true){
+			GameObject.Find("_Player").transform.parent = null;
+		}
+		
 		//save game after rotation		
 		SaveLoad linkToScript_Save = (SaveLoad) GameObject.Find("_Manager").GetComponent(typeof(SaveLoad));
 		linkToScript_Save.Save();		

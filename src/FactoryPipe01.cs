@@ -1,6 +1,6 @@
 /*
- * Carries the player along with this pipe. Any collider entering the trigger parents
- * Control.player to this transform, and any collider leaving detaches it.
+ * Carries the player along with this pipe. The player entering the trigger parents
+ * Control.player to this transform, and the player leaving detaches it.
  */
 using System;
 using UnityEngine;
@@ -12,12 +12,18 @@ public class FactoryPipe01 : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider collision)
 	{
-		Control.player.transform.parent = (transform as Transform);
+		if (collision.gameObject.tag == "Player")
+		{
+			Control.player.transform.parent = (transform as Transform);
+		}
 	}
 
 	public virtual void OnTriggerExit(Collider collision)
 	{
-		Control.player.transform.parent = (null as Transform);
+		if (collision.gameObject.tag == "Player")
+		{
+			Control.player.transform.parent = (null as Transform);
+		}
 	}
 
 	public virtual void Main()

@@ -29,7 +29,7 @@ public class Valve : MonoBehaviour {
 		if(connectedTo.Length == 2 || connectedTo.Length == 4){
 			numberOfStates = 2;
 			Control.valve1c[this.valveNumber] = this.connectedTo[0];
-			Control.valve2c[this.valveNumber] = this.connectedTo[2];
+			Control.valve2c[this.valveNumber] = this.connectedTo[connectedTo.Length / 2];
 		}
 	}
 	
@@ -57,13 +57,13 @@ public class Valve : MonoBehaviour {
 		//if 2 options and state 1
 		if(numberOfStates == 2 && valveCurrentState == 1) {
 			Control.valve1c[this.valveNumber] = this.connectedTo[0];
-			Control.valve2c[this.valveNumber] = this.connectedTo[2];
+			Control.valve2c[this.valveNumber] = this.connectedTo[connectedTo.Length / 2];
 		}
 		
 		//if 2 options and state 2
 		if(numberOfStates == 2 && valveCurrentState == 2) {
 			Control.valve1c[this.valveNumber] = this.connectedTo[1];
-			Control.valve2c[this.valveNumber] = this.connectedTo[3];
+			Control.valve2c[this.valveNumber] = this.connectedTo[(1 + connectedTo.Length / 2) % connectedTo.Length];
 		}
 		
 		//if 3 options and state 1

@@ -92,8 +92,10 @@ public class FactoryTests : Game
 		button.lockPlayer = true;
 		Control.player.transform.position = new Vector3(90, 1, 1);
 		button.Touched();
-		Run("wait 60");
+		Run("wait 25");
 		Assert.Same(Find("FactoryPipe01").transform, Control.player.transform.parent);
+		Run("wait 35");
+		Assert.Null(Control.player.transform.parent);
 		Near(new Vector3(90, 0, 0), Control.player.transform.position);
 	}
 

@@ -32,6 +32,21 @@ public class RoomPuzzleTests : Game
 	}
 
 	[Fact]
+	public void ATwoWayValveStartsWithItsPairAndATurnSwapsItsEnds()
+	{
+		GameObject o = new GameObject("Valve202");
+		o.AddComponent<AudioSource>();
+		Valve valve = o.AddComponent<Valve>();
+		valve.valveNumber = 2;
+		valve.angleToRotate = 90;
+		valve.connectedTo = new int[] { 1, 3 };
+		Run("wait 1");
+		Assert.Equal((1, 3), (Control.valve1c[2], Control.valve2c[2]));
+		valve.Touched();
+		Assert.Equal((3, 1), (Control.valve1c[2], Control.valve2c[2]));
+	}
+
+	[Fact]
 	public void ASignTogglesItsBeamAndTheBallShowsTheColour()
 	{
 		Run("tap Sign001");
