@@ -116,7 +116,7 @@ public class FactoryCrystalHolderButtonTrigger : MonoBehaviour {
 		
 		//unlock player after rotation
 		if(lockPlayer == true){
-			GameObject.Find("_Player").transform.parent = null;
+			Control.player.transform.parent = null;
 		}
 		
 		//save game after rotation		
