@@ -42,9 +42,9 @@ public class AreaVisibilityToggle : MonoBehaviour
 			{
 				// Null or destroyed entries and objects without a renderer are skipped, so gaps in
 				// the array are tolerated.
-				if (objects[index] && ((Component)objects[index].transform).renderer)
+				if (objects[index] && objects[index].transform.renderer)
 				{
-					((Component)objects[index].transform).renderer.enabled = false;
+					objects[index].transform.renderer.enabled = false;
 				}
 				index++;
 			}
@@ -56,9 +56,9 @@ public class AreaVisibilityToggle : MonoBehaviour
 			int count = objects.Length;
 			while (index < count)
 			{
-				if (objects[index] && ((Component)objects[index].transform).renderer)
+				if (objects[index] && objects[index].transform.renderer)
 				{
-					((Component)objects[index].transform).renderer.enabled = false;
+					objects[index].transform.renderer.enabled = false;
 				}
 				index++;
 			}
@@ -70,9 +70,9 @@ public class AreaVisibilityToggle : MonoBehaviour
 			int count = objects.Length;
 			while (index < count)
 			{
-				if (objects[index] && ((Component)objects[index].transform).renderer)
+				if (objects[index] && objects[index].transform.renderer)
 				{
-					((Component)objects[index].transform).renderer.enabled = false;
+					objects[index].transform.renderer.enabled = false;
 				}
 				index++;
 			}
@@ -84,9 +84,9 @@ public class AreaVisibilityToggle : MonoBehaviour
 			int count = objects.Length;
 			while (index < count)
 			{
-				if (objects[index] && ((Component)objects[index].transform).renderer)
+				if (objects[index] && objects[index].transform.renderer)
 				{
-					((Component)objects[index].transform).renderer.enabled = true;
+					objects[index].transform.renderer.enabled = true;
 				}
 				index++;
 			}
@@ -98,9 +98,9 @@ public class AreaVisibilityToggle : MonoBehaviour
 			int count = objects.Length;
 			while (index < count)
 			{
-				if (objects[index] && ((Component)objects[index].transform).renderer)
+				if (objects[index] && objects[index].transform.renderer)
 				{
-					((Component)objects[index].transform).renderer.enabled = true;
+					objects[index].transform.renderer.enabled = true;
 				}
 				index++;
 			}
@@ -112,9 +112,9 @@ public class AreaVisibilityToggle : MonoBehaviour
 			int count = objects.Length;
 			while (index < count)
 			{
-				if (objects[index] && ((Component)objects[index].transform).renderer)
+				if (objects[index] && objects[index].transform.renderer)
 				{
-					((Component)objects[index].transform).renderer.enabled = true;
+					objects[index].transform.renderer.enabled = true;
 				}
 				index++;
 			}
@@ -134,9 +134,9 @@ public class AreaVisibilityToggle : MonoBehaviour
 			int count = objects.Length;
 			while (index < count)
 			{
-				if (objects[index] && ((Component)objects[index].transform).renderer)
+				if (objects[index] && objects[index].transform.renderer)
 				{
-					((Component)objects[index].transform).renderer.enabled = show;
+					objects[index].transform.renderer.enabled = show;
 				}
 				index++;
 			}
@@ -148,9 +148,9 @@ public class AreaVisibilityToggle : MonoBehaviour
 			int count = objects.Length;
 			while (index < count)
 			{
-				if (objects[index] && ((Component)objects[index].transform).renderer)
+				if (objects[index] && objects[index].transform.renderer)
 				{
-					((Component)objects[index].transform).renderer.enabled = show;
+					objects[index].transform.renderer.enabled = show;
 				}
 				index++;
 			}
@@ -162,9 +162,9 @@ public class AreaVisibilityToggle : MonoBehaviour
 			int count = objects.Length;
 			while (index < count)
 			{
-				if (objects[index] && ((Component)objects[index].transform).renderer)
+				if (objects[index] && objects[index].transform.renderer)
 				{
-					((Component)objects[index].transform).renderer.enabled = show;
+					objects[index].transform.renderer.enabled = show;
 				}
 				index++;
 			}
@@ -176,9 +176,9 @@ public class AreaVisibilityToggle : MonoBehaviour
 			int count = objects.Length;
 			while (index < count)
 			{
-				if (objects[index] && ((Component)objects[index].transform).renderer)
+				if (objects[index] && objects[index].transform.renderer)
 				{
-					((Component)objects[index].transform).renderer.enabled = show;
+					objects[index].transform.renderer.enabled = show;
 				}
 				index++;
 			}
@@ -190,9 +190,9 @@ public class AreaVisibilityToggle : MonoBehaviour
 			int count = objects.Length;
 			while (index < count)
 			{
-				if (objects[index] && ((Component)objects[index].transform).renderer)
+				if (objects[index] && objects[index].transform.renderer)
 				{
-					((Component)objects[index].transform).renderer.enabled = show;
+					objects[index].transform.renderer.enabled = show;
 				}
 				index++;
 			}

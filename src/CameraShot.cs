@@ -17,7 +17,7 @@ public class CameraShot : UnityEngine.MonoBehaviour
 		tGO.audio.Play();
 		yield return new UnityEngine.WaitForEndOfFrame();
 		UnityEngine.Texture2D tex = new UnityEngine.Texture2D(screenHeight, screenHeight);
-		tex.ReadPixels(new UnityEngine.Rect((float) xLocation, 0, screenHeight, screenHeight), 0, 0);
+		tex.ReadPixels(new UnityEngine.Rect(xLocation, 0, screenHeight, screenHeight), 0, 0);
 		TextureScale.Bilinear(tex, 512, 512);
 		tex.Apply();
 		display.material.mainTexture = tex;

@@ -7,7 +7,7 @@ public class ElevatorCustom : MonoBehaviour {
 	public float stayUpForce;
 	public void OnTriggerEnter (Collider other)
 	{
-		if( ((GameObject) other.collider.gameObject).tag == "Player" ||  ((GameObject) other.collider.gameObject).tag == "Dynamic")
+		if( other.collider.gameObject.tag == "Player" ||  other.collider.gameObject.tag == "Dynamic")
 		{
 			other.transform.rigidbody.AddForce(0, enterUpForce,0);
 		}
@@ -15,7 +15,7 @@ public class ElevatorCustom : MonoBehaviour {
 	
 	public void OnTriggerStay (Collider other)
 	{
-		if( ((GameObject) other.collider.gameObject).tag == "Player" ||  ((GameObject) other.collider.gameObject).tag == "Dynamic")
+		if( other.collider.gameObject.tag == "Player" ||  other.collider.gameObject.tag == "Dynamic")
 		{
 			other.transform.rigidbody.AddForce(0, stayUpForce,0);
 		}

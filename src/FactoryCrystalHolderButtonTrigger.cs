@@ -25,11 +25,11 @@ public class FactoryCrystalHolderButtonTrigger : MonoBehaviour {
 	
 	public void Touched()
 	{
-		if (!(bool) Control.isPipeRotating[this.collectorNumber] && this.isBeam == true && (string) Control.crystalHolder[this.collectorNumber] == "b")
+		if (!Control.isPipeRotating[this.collectorNumber] && this.isBeam == true && Control.crystalHolder[this.collectorNumber] == "b")
 		{
 			this.DoIt();
 		}
-		if (!(bool) Control.isPipeRotating[this.collectorNumber] && this.isBeam == false && (string) Control.crystalHolder[this.collectorNumber] != string.Empty)
+		if (!Control.isPipeRotating[this.collectorNumber] && this.isBeam == false && Control.crystalHolder[this.collectorNumber] != string.Empty)
 		{
 			this.DoIt();
 		}
@@ -37,33 +37,33 @@ public class FactoryCrystalHolderButtonTrigger : MonoBehaviour {
 	
 	public void DoIt()
 	{
-		this.currentState = (int) Control.currentState[this.collectorNumber];
+		this.currentState = Control.currentState[this.collectorNumber];
 		this.nextState = (currentState + 1);
-		if (this.nextState > ((System.Array)this.state).Length - 1)
+		if (this.nextState > this.state.Length - 1)
 		{
 			this.nextState = 0;
 		}
 		this.objectToRotate.audio.Play();
-		if (!(bool) this.move)
+		if (!this.move)
 		{
-			this.objectToRotate.transform.renderer.material.SetTexture("_LightMap", (Texture) this.lightmaps[this.currentState]);
-			if (this.currentState == ((System.Array)this.state).Length - 1)
+			this.objectToRotate.transform.renderer.material.SetTexture("_LightMap", this.lightmaps[this.currentState]);
+			if (this.currentState == this.state.Length - 1)
 			{
-				this.objectToRotate.transform.renderer.material.SetTexture("_LightMap2", (Texture) this.lightmaps[0]);
+				this.objectToRotate.transform.renderer.material.SetTexture("_LightMap2", this.lightmaps[0]);
 			}
 			else
 			{
-				this.objectToRotate.transform.renderer.material.SetTexture("_LightMap2", (Texture) this.lightmaps[this.currentState + 1]);
+				this.objectToRotate.transform.renderer.material.SetTexture("_LightMap2", this.lightmaps[this.currentState + 1]);
 			}
 			Control.isPipeRotating[this.collectorNumber] = true;
-			StartCoroutine_Auto(SmoothRotate(this.objectToRotate, (UnityEngine.Vector3) this.state[this.currentState], (UnityEngine.Vector3) this.state[this.nextState], this.rotationTime));
+			StartCoroutine_Auto(SmoothRotate(this.objectToRotate, this.state[this.currentState], this.state[this.nextState], this.rotationTime));
 			this.currentState++;
-			if (this.currentState > ((System.Array)this.state).Length - 1)
+			if (this.currentState > this.state.Length - 1)
 			{
 				this.currentState = 0;
 			}
 			this.nextState = (currentState + 1);
-			if (this.nextState > ((System.Array)this.state).Length - 1)
+			if (this.nextState > this.state.Length - 1)
 			{
 				this.nextState = 0;
 			}
@@ -71,14 +71,14 @@ public class FactoryCrystalHolderButtonTrigger : MonoBehaviour {
 		if (this.move == true)
 		{
 			Control.isPipeRotating[this.collectorNumber] = true;
-			StartCoroutine_Auto(SmoothMove(this.objectToRotate, (UnityEngine.Vector3) this.state[this.currentState], (UnityEngine.Vector3) this.state[this.nextState], this.rotationTime));
+			StartCoroutine_Auto(SmoothMove(this.objectToRotate, this.state[this.currentState], this.state[this.nextState], this.rotationTime));
 			this.currentState++;
-			if (this.currentState > ((System.Array)this.state).Length - 1)
+			if (this.currentState > this.state.Length - 1)
 			{
 				this.currentState = 0;
 			}
 			this.nextState = (currentState + 1);
-			if (this.nextState > ((System.Array)this.state).Length - 1)
+			if (this.nextState > this.state.Length - 1)
 			{
 				this.nextState = 0;
 			}

@@ -47,7 +47,7 @@ public class FactoryCrystalHolderCrystalTrigger : MonoBehaviour {
 	public void Touched()
 	{
 		//Have red crystal, want place blue
-		if((string) Control.crystalHolder[this.collectorNumber] == "r" && Control.playerCrystal == "b")
+		if(Control.crystalHolder[this.collectorNumber] == "r" && Control.playerCrystal == "b")
 		{
 		redCrystal.renderer.enabled = false;
 		blueCrystal.renderer.enabled = true;
@@ -58,7 +58,7 @@ public class FactoryCrystalHolderCrystalTrigger : MonoBehaviour {
 		this.audio.Play();		
 		}
 		//Have red crystal, want place red
-		else if((string) Control.crystalHolder[this.collectorNumber] == "r" && Control.playerCrystal == string.Empty)
+		else if(Control.crystalHolder[this.collectorNumber] == "r" && Control.playerCrystal == string.Empty)
 		{
 		redCrystal.renderer.enabled = false;
 		blueCrystal.renderer.enabled = false;
@@ -69,7 +69,7 @@ public class FactoryCrystalHolderCrystalTrigger : MonoBehaviour {
 		this.audio.Play();
 		}	
 		//Have blue crystal, want place red
-		else if((string) Control.crystalHolder[this.collectorNumber] == "b" && Control.playerCrystal == "r")
+		else if(Control.crystalHolder[this.collectorNumber] == "b" && Control.playerCrystal == "r")
 		{
 		redCrystal.renderer.enabled = true;
 		blueCrystal.renderer.enabled = false;
@@ -80,7 +80,7 @@ public class FactoryCrystalHolderCrystalTrigger : MonoBehaviour {
 		this.audio.Play();
 		}			
 		//Have blue crystal, want place blue
-		else if((string) Control.crystalHolder[this.collectorNumber] == "b" && Control.playerCrystal == string.Empty)
+		else if(Control.crystalHolder[this.collectorNumber] == "b" && Control.playerCrystal == string.Empty)
 		{
 		redCrystal.renderer.enabled = false;
 		blueCrystal.renderer.enabled = false;
@@ -91,7 +91,7 @@ public class FactoryCrystalHolderCrystalTrigger : MonoBehaviour {
 		this.audio.Play();
 		}		
 		//Have no crystal, have red
-		else if((string) Control.crystalHolder[this.collectorNumber] == string.Empty && Control.playerCrystal == "r")
+		else if(Control.crystalHolder[this.collectorNumber] == string.Empty && Control.playerCrystal == "r")
 		{
 		redCrystal.renderer.enabled = true;
 		blueCrystal.renderer.enabled = false;
@@ -102,7 +102,7 @@ public class FactoryCrystalHolderCrystalTrigger : MonoBehaviour {
 		this.audio.Play();
 		}		
 		//Have no crystal, have blue
-		else if((string) Control.crystalHolder[this.collectorNumber] == string.Empty && Control.playerCrystal == "b")
+		else if(Control.crystalHolder[this.collectorNumber] == string.Empty && Control.playerCrystal == "b")
 		{
 		isRedIn = false;
 		isBlueIn = true;

@@ -14,7 +14,7 @@ public class FactoryPipe01 : MonoBehaviour
 	{
 		if (collision.gameObject.tag == "Player")
 		{
-			Control.player.transform.parent = (transform as Transform);
+			Control.player.transform.parent = transform;
 		}
 	}
 
@@ -22,7 +22,7 @@ public class FactoryPipe01 : MonoBehaviour
 	{
 		if (collision.gameObject.tag == "Player")
 		{
-			Control.player.transform.parent = (null as Transform);
+			Control.player.transform.parent = null;
 		}
 	}
 

@@ -12,7 +12,7 @@ public class FactoryValve : MonoBehaviour {
 	
 	public void Touched()
 	{
-		if(!(bool) Control.isFactoryValveOn[this.valveNumber])
+		if(!Control.isFactoryValveOn[this.valveNumber])
 		{
 		Control.isFactoryValveOn[this.valveNumber] = true;
 		StartCoroutine_Auto(SmoothFade());

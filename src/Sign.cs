@@ -14,12 +14,12 @@ public class Sign : MonoBehaviour {
 	private GameObject tGO;
 	
 	public void Touched(){
-		if((bool) Control.isCollectorSet[this.collectorNumber])
+		if(Control.isCollectorSet[this.collectorNumber])
 		{
 			tGO = GameObject.Find ("Audio_RoomBeam");
 			tGO.audio.Play();
 
-			if((bool) Control.isCollectorBeamOn[this.collectorNumber])
+			if(Control.isCollectorBeamOn[this.collectorNumber])
 			{
 				beamObject.transform.renderer.enabled = false;
 				Control.isCollectorBeamOn[this.collectorNumber] = false;

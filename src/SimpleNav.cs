@@ -50,7 +50,7 @@ public class SimpleNav : UnityEngine.MonoBehaviour
 	{
 		rigidbody.freezeRotation = true;
 		rb = rigidbody;
-		screenCenter = new UnityEngine.Vector2((float) (UnityEngine.Screen.currentResolution.width / 2), (float) (UnityEngine.Screen.currentResolution.height / 2));
+		screenCenter = new UnityEngine.Vector2(UnityEngine.Screen.currentResolution.width / 2, UnityEngine.Screen.currentResolution.height / 2);
 		screenWidth = UnityEngine.Screen.width;
 		screenHeight = UnityEngine.Screen.height;
 		if (UnityEngine.Screen.dpi > 0)
@@ -176,7 +176,7 @@ public class SimpleNav : UnityEngine.MonoBehaviour
 	public virtual void interactWith()
 	{
 		ray = Control.mainCamera.ScreenPointToRay(UnityEngine.Input.touches [0].position);
-		if ((UnityEngine.Physics.Raycast(ray, out hit, (float) 3) && (hit.transform.tag == "Interactive")))
+		if ((UnityEngine.Physics.Raycast(ray, out hit, 3) && (hit.transform.tag == "Interactive")))
 		{
 			cleanObjectName = hit.transform.name.Substring(0, hit.transform.name.Length - 3);
 			print(cleanObjectName);

@@ -3,7 +3,6 @@
  * Control run Check after every entry.
  */
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -13,7 +12,7 @@ public class StepStoneTrigger : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider collision)
 	{
-		if (!RuntimeServices.EqualityOperator(Control.stepStoneOrder[0], stoneNumber))
+		if (Control.stepStoneOrder[0] != stoneNumber)
 		{
 			print(stoneNumber);
 			// Shifts slots 0–7 up by one and drops slot 8. Touching the newest stone again adds

@@ -13,15 +13,15 @@ public class ToBeContinued : MonoBehaviour
 	public virtual IEnumerator OnTriggerEnter(Collider collision)
 	{
 		Control.endGame = true;
-		(Control.mainCamera as Camera).enabled = false;
-		(Control.endCamera as Camera).enabled = true;
-		Control.player.transform.position = new Vector3(-78.5f, 16.8f, (float)(164));
+		Control.mainCamera.enabled = false;
+		Control.endCamera.enabled = true;
+		Control.player.transform.position = new Vector3(-78.5f, 16.8f, 164f);
 		(GameObject.Find("Backwards").GetComponent(typeof(GUITexture)) as GUITexture).enabled = false;
 		(GameObject.Find("Forward").GetComponent(typeof(GUITexture)) as GUITexture).enabled = false;
 		(GameObject.Find("snapshotGUI").GetComponent(typeof(GUITexture)) as GUITexture).enabled = false;
 		GameObject TBC = GameObject.Find("ToBeContinued");
 		GameObject Ep3 = GameObject.Find("Ep3000");
-		((Component)Ep3.transform).renderer.enabled = true;
+		Ep3.transform.renderer.enabled = true;
 		float logoColor = default(float);
 		float t = 0f;
 		while (t <= 1f)
@@ -30,8 +30,8 @@ public class ToBeContinued : MonoBehaviour
 			// which sets both materials' colour and alpha alike.
 			t += Time.deltaTime / 2f;
 			logoColor = Mathf.SmoothStep(0f, 1f, t);
-			((Component)TBC.transform).renderer.material.SetColor("_Emissive", new Color(logoColor, logoColor, logoColor, logoColor));
-			((Component)Ep3.transform).renderer.material.SetColor("_Color", new Color(logoColor, logoColor, logoColor, logoColor));
+			TBC.transform.renderer.material.SetColor("_Emissive", new Color(logoColor, logoColor, logoColor, logoColor));
+			Ep3.transform.renderer.material.SetColor("_Color", new Color(logoColor, logoColor, logoColor, logoColor));
 			yield return null;
 		}
 	}

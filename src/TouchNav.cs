@@ -101,7 +101,7 @@ public class TouchNav : MonoBehaviour
 		tram = GameObject.Find("Tram");
 		// Dividing by 218 gives a 218 dpi screen a scale of 1 and a 326 dpi screen about 1.5. A
 		// density of 0 or less falls back to 1.5.
-		GUIscale = ((!(Screen.dpi <= 0f)) ? (Screen.dpi / 218f) : 1.5f);
+		GUIscale = Screen.dpi > 0f ? Screen.dpi / 218f : 1.5f;
 
 		// Movement, run and fast-forward buttons get the large square size, and snapshot and menu
 		// get the small one. At scale 1.5 these are 247.5 and 120 pixels.
@@ -142,18 +142,18 @@ public class TouchNav : MonoBehaviour
 		// The inset is read again after resizing so the x offset uses the new width, which puts
 		// the button flush with the right edge. The button starts hidden.
 		inset = fastForward.pixelInset;
-		inset.x = (float)Screen.width - fastForward.pixelInset.width;
+		inset.x = Screen.width - fastForward.pixelInset.width;
 		fastForward.pixelInset = inset;
 		fastForward.enabled = false;
 
 		// Snapshot and menu are moved to the top edge using their new heights, so the sizing must
 		// happen before this step.
 		inset = buttonSnapshot.pixelInset;
-		inset.y = (float)Screen.height - buttonSnapshot.pixelInset.height;
+		inset.y = Screen.height - buttonSnapshot.pixelInset.height;
 		buttonSnapshot.pixelInset = inset;
 
 		inset = buttonMenu.pixelInset;
-		inset.y = (float)Screen.height - buttonMenu.pixelInset.height;
+		inset.y = Screen.height - buttonMenu.pixelInset.height;
 		buttonMenu.pixelInset = inset;
 
 		setGUI();

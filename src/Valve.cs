@@ -38,7 +38,7 @@ public class Valve : MonoBehaviour {
 		if(!isRotating){
 		Control.lastValve = this.valveNumber;
 		
-		valveCurrentState = (int) Control.valveCurrentState[this.valveNumber];
+		valveCurrentState = Control.valveCurrentState[this.valveNumber];
 		startingAngle = (valveCurrentState-1) * angleToRotate;
 		
 		valveCurrentState++;

@@ -20,7 +20,7 @@ public class WaterfallGateOpen : MonoBehaviour
 			while (t <= 1f)
 			{
 				t += Time.deltaTime / 2f;
-				objectToMove.transform.position = Vector3.Lerp(new Vector3((float)0, (float)0, (float)0), new Vector3((float)0, -2.6f, (float)0), Mathf.SmoothStep((float)0, 1f, t));
+				objectToMove.transform.position = Vector3.Lerp(Vector3.zero, new Vector3(0f, -2.6f, 0f), Mathf.SmoothStep(0f, 1f, t));
 				yield return null;
 			}
 		}

@@ -13,10 +13,10 @@ public class WorldBaseY : MonoBehaviour
 	{
 		// Unparenting comes first so the player is detached from any moving object, such as a
 		// pipe, before its world position is set.
-		if (((Component)collision).tag == "Player")
+		if (collision.tag == "Player")
 		{
-			((Component)collision).gameObject.transform.parent = (null as Transform);
-			((Component)collision).gameObject.transform.position = new Vector3(((Component)collision).gameObject.transform.position.x, teleportTo, ((Component)collision).gameObject.transform.position.z);
+			collision.gameObject.transform.parent = null;
+			collision.gameObject.transform.position = new Vector3(collision.gameObject.transform.position.x, teleportTo, collision.gameObject.transform.position.z);
 		}
 	}
 

@@ -9,7 +9,7 @@ public class test : MonoBehaviour
 {
 	public virtual void OnTriggerEnter(Collider collision)
 	{
-		print(((Component)collision).transform.name);
+		print(collision.transform.name);
 	}
 
 	public virtual void Main()
