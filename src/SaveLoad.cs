@@ -400,7 +400,6 @@ public class SaveLoad : MonoBehaviour{
 	//gets save states from the PlayerPrefs and gives it to Control and place the correct objects in the correct place.
 	public virtual void GameLoad(){
 		
-		bool t = true;
 		print("Loading");
 		
 		if(PlayerPrefs.GetFloat("PlayerX") != 0){
@@ -422,8 +421,7 @@ public class SaveLoad : MonoBehaviour{
 		
 		if(PlayerPrefs.GetInt("isElevator02up") == 1){
 			tGO = GameObject.Find("Elevator02");
-			int y = 0;
-			tGO.transform.position = new Vector3(tGO.transform.position.x, y, tGO.transform.position.z);
+			tGO.transform.position = new Vector3(tGO.transform.position.x, 0, tGO.transform.position.z);
 			Control.isElevator02up = true;
 		}
 		
@@ -967,11 +965,9 @@ public class SaveLoad : MonoBehaviour{
 			tGO = GameObject.Find("Pipes01");
 			tGO.transform.renderer.material.SetFloat("_FadeValue", 1);
 			tGO = GameObject.Find("TunnelLights");
-			int tY = 0;
-			tGO.transform.position = new Vector3(tGO.transform.position.x, tY, tGO.transform.position.z);
+			tGO.transform.position = new Vector3(tGO.transform.position.x, 0, tGO.transform.position.z);
 			tGO = GameObject.Find("blockCube");
-			int tZ = -10;
-			tGO.transform.position = new Vector3(tGO.transform.position.x, tZ, tGO.transform.position.z);
+			tGO.transform.position = new Vector3(tGO.transform.position.x, -10, tGO.transform.position.z);
 			Control.isCaveTunnelLit = true;
 		}
 		
@@ -1097,7 +1093,7 @@ public class SaveLoad : MonoBehaviour{
 		//simpleControls
 		if(PlayerPrefs.GetInt("simpleControls") == 1) Control.simpleControls = true;
 		else Control.simpleControls = false;
-		if(Control.simpleControls == t){
+		if(Control.simpleControls){
 			tGO = GameObject.Find("ArrowsCheck");
 			tGO.transform.renderer.materials[0].SetTextureOffset("_MainTex", new Vector2(.11f, 0));
 			tGO = GameObject.Find("ThumbCheck");
@@ -1154,11 +1150,9 @@ public class SaveLoad : MonoBehaviour{
 		tGO.audio.Play();
 		
 		tGO = GameObject.Find("GroundGlow");
-		float GroundY = .03f;
-		tGO.transform.position = new Vector3(tGO.transform.position.x, GroundY, tGO.transform.position.z);
+		tGO.transform.position = new Vector3(tGO.transform.position.x, .03f, tGO.transform.position.z);
 		tGO = GameObject.Find("KlunasHotRods");
-		int KrodsY = 0;
-		tGO.transform.position = new Vector3(tGO.transform.position.x, KrodsY, tGO.transform.position.z);
+		tGO.transform.position = new Vector3(tGO.transform.position.x, 0, tGO.transform.position.z);
 		
 		tGO = GameObject.Find("Wall");
 		tGO.transform.renderer.material.SetFloat("_FadeValue", 1);

@@ -43,7 +43,7 @@ public class ShowFPS : MonoBehaviour
 		frames++;
 		if (timeleft <= 0f)
 		{
-			guiText.text = string.Empty + (accum / frames).ToString("f2");
+			guiText.text = (accum / frames).ToString("f2");
 			timeleft = updateInterval;
 			accum = 0f;
 			frames = 0;

@@ -57,75 +57,47 @@ public class SimpleNav : UnityEngine.MonoBehaviour
 			GUIscale = UnityEngine.Screen.dpi / 218;
 		else
 			GUIscale = 1.5f;
-		float x;
-		x = 165 * GUIscale;
 		UnityEngine.Rect pixelInset0 = buttonForward.pixelInset;
-		pixelInset0.width = x;
+		pixelInset0.width = 165 * GUIscale;
 		buttonForward.pixelInset = pixelInset0;
-		float x1;
-		x1 = 165 * GUIscale;
 		UnityEngine.Rect pixelInset1 = buttonForward.pixelInset;
-		pixelInset1.height = x1;
+		pixelInset1.height = 165 * GUIscale;
 		buttonForward.pixelInset = pixelInset1;
-		float x2;
-		x2 = 165 * GUIscale;
 		UnityEngine.Rect pixelInset2 = buttonBack.pixelInset;
-		pixelInset2.width = x2;
+		pixelInset2.width = 165 * GUIscale;
 		buttonBack.pixelInset = pixelInset2;
-		float x3;
-		x3 = 165 * GUIscale;
 		UnityEngine.Rect pixelInset3 = buttonBack.pixelInset;
-		pixelInset3.height = x3;
+		pixelInset3.height = 165 * GUIscale;
 		buttonBack.pixelInset = pixelInset3;
-		float x4;
-		x4 = 165 * GUIscale;
 		UnityEngine.Rect pixelInset4 = buttonSnapshot.pixelInset;
-		pixelInset4.width = x4;
+		pixelInset4.width = 165 * GUIscale;
 		buttonSnapshot.pixelInset = pixelInset4;
-		float x5;
-		x5 = 165 * GUIscale;
 		UnityEngine.Rect pixelInset5 = buttonSnapshot.pixelInset;
-		pixelInset5.height = x5;
+		pixelInset5.height = 165 * GUIscale;
 		buttonSnapshot.pixelInset = pixelInset5;
-		float x6;
-		x6 = screenHeight - buttonSnapshot.pixelInset.height;
 		UnityEngine.Rect pixelInset6 = buttonSnapshot.pixelInset;
-		pixelInset6.y = x6;
+		pixelInset6.y = screenHeight - buttonSnapshot.pixelInset.height;
 		buttonSnapshot.pixelInset = pixelInset6;
-		float x7;
-		x7 = 128 * GUIscale;
 		UnityEngine.Rect pixelInset7 = buttonMenu.pixelInset;
-		pixelInset7.width = x7;
+		pixelInset7.width = 128 * GUIscale;
 		buttonMenu.pixelInset = pixelInset7;
-		float x8;
-		x8 = 128 * GUIscale;
 		UnityEngine.Rect pixelInset8 = buttonMenu.pixelInset;
-		pixelInset8.height = x8;
+		pixelInset8.height = 128 * GUIscale;
 		buttonMenu.pixelInset = pixelInset8;
-		float x9;
-		x9 = screenWidth - buttonMenu.pixelInset.width;
 		UnityEngine.Rect pixelInset9 = buttonMenu.pixelInset;
-		pixelInset9.x = x9;
+		pixelInset9.x = screenWidth - buttonMenu.pixelInset.width;
 		buttonMenu.pixelInset = pixelInset9;
-		float x10;
-		x10 = screenHeight - buttonMenu.pixelInset.height;
 		UnityEngine.Rect pixelInset10 = buttonMenu.pixelInset;
-		pixelInset10.y = x10;
+		pixelInset10.y = screenHeight - buttonMenu.pixelInset.height;
 		buttonMenu.pixelInset = pixelInset10;
-		float x11;
-		x11 = 165 * GUIscale;
 		UnityEngine.Rect pixelInset11 = fastForward.pixelInset;
-		pixelInset11.width = x11;
+		pixelInset11.width = 165 * GUIscale;
 		fastForward.pixelInset = pixelInset11;
-		float x12;
-		x12 = 165 * GUIscale;
 		UnityEngine.Rect pixelInset12 = fastForward.pixelInset;
-		pixelInset12.height = x12;
+		pixelInset12.height = 165 * GUIscale;
 		fastForward.pixelInset = pixelInset12;
-		float x13;
-		x13 = screenWidth - fastForward.pixelInset.width;
 		UnityEngine.Rect pixelInset13 = fastForward.pixelInset;
-		pixelInset13.x = x13;
+		pixelInset13.x = screenWidth - fastForward.pixelInset.width;
 		fastForward.pixelInset = pixelInset13;
 		fastForward.enabled = false;
 	}
@@ -264,24 +236,18 @@ public class SimpleNav : UnityEngine.MonoBehaviour
 			Control.mainCamera.transform.Rotate(lookDamp.y / 5, 0, 0, UnityEngine.Space.Self);
 			if (Control.mainCamera.transform.eulerAngles.x < 180 && Control.mainCamera.transform.eulerAngles.x > 60)
 			{
-				int x;
-				x = 60;
 				UnityEngine.Vector3 eulerAngles0 = Control.mainCamera.transform.eulerAngles;
-				eulerAngles0.x = x;
+				eulerAngles0.x = 60;
 				Control.mainCamera.transform.eulerAngles = eulerAngles0;
 			}
 			if (Control.mainCamera.transform.eulerAngles.x > 180 && Control.mainCamera.transform.eulerAngles.x < 300)
 			{
-				int x2;
-				x2 = 300;
 				UnityEngine.Vector3 eulerAngles1 = Control.mainCamera.transform.eulerAngles;
-				eulerAngles1.x = x2;
+				eulerAngles1.x = 300;
 				Control.mainCamera.transform.eulerAngles = eulerAngles1;
 			}
-			int x4;
-			x4 = 0;
 			UnityEngine.Vector3 eulerAngles2 = Control.mainCamera.transform.eulerAngles;
-			eulerAngles2.z = x4;
+			eulerAngles2.z = 0;
 			Control.mainCamera.transform.eulerAngles = eulerAngles2;
 		}
 	}

@@ -22,14 +22,13 @@ public class ToBeContinued : MonoBehaviour
 		GameObject TBC = GameObject.Find("ToBeContinued");
 		GameObject Ep3 = GameObject.Find("Ep3000");
 		Ep3.transform.renderer.enabled = true;
-		float logoColor = default(float);
 		float t = 0f;
 		while (t <= 1f)
 		{
 			// Dividing by 2 makes t pass 1 after about two seconds. SmoothStep eases the value,
 			// which sets both materials' colour and alpha alike.
 			t += Time.deltaTime / 2f;
-			logoColor = Mathf.SmoothStep(0f, 1f, t);
+			float logoColor = Mathf.SmoothStep(0f, 1f, t);
 			TBC.transform.renderer.material.SetColor("_Emissive", new Color(logoColor, logoColor, logoColor, logoColor));
 			Ep3.transform.renderer.material.SetColor("_Color", new Color(logoColor, logoColor, logoColor, logoColor));
 			yield return null;

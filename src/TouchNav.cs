@@ -175,10 +175,8 @@ public class TouchNav : MonoBehaviour
 	{
 		// Centres the menu button from its current width, so it depends on Start's resizing. With
 		// a screen 1080 wide and a 120-pixel button, x becomes 540 - 60 = 480.
-		float num = Screen.width / 2 - buttonMenu.pixelInset.width / 2f;
-		Rect rect = default(Rect);
-		rect = buttonMenu.pixelInset;
-		rect.x = num;
+		Rect rect = buttonMenu.pixelInset;
+		rect.x = Screen.width / 2 - buttonMenu.pixelInset.width / 2f;
 		buttonMenu.pixelInset = rect;
 		// Simple controls show all five buttons. Otherwise only menu and snapshot stay visible and
 		// the movement buttons are hidden.
