@@ -25,15 +25,14 @@ public class AreaVisibilityToggle : MonoBehaviour
 	public GameObject[] Maze;
 
 	/// <summary>
-	/// area1 names the cave group to hide and area2 the one to show. Only cave01, cave02 and cave03
-	/// are recognised here, so factory and maze need showHide. Hiding runs before showing, so
-	/// passing cave02 for both leaves cave02 visible.
+	/// Only cave01, cave02 and cave03 are recognised here, so factory and maze need showHide.
+	/// Hiding runs before showing, so passing cave02 for both leaves cave02 visible.
 	/// </summary>
-	public virtual void myLOD(string area1, string area2)
+	public virtual void myLOD(string areaToHide, string areaToShow)
 	{
-		print(area1);
-		print(area2);
-		if (area1 == "cave01")
+		print(areaToHide);
+		print(areaToShow);
+		if (areaToHide == "cave01")
 		{
 			int index = 0;
 			GameObject[] objects = Cave01;
@@ -49,7 +48,7 @@ public class AreaVisibilityToggle : MonoBehaviour
 				index++;
 			}
 		}
-		if (area1 == "cave02")
+		if (areaToHide == "cave02")
 		{
 			int index = 0;
 			GameObject[] objects = Cave02;
@@ -63,7 +62,7 @@ public class AreaVisibilityToggle : MonoBehaviour
 				index++;
 			}
 		}
-		if (area1 == "cave03")
+		if (areaToHide == "cave03")
 		{
 			int index = 0;
 			GameObject[] objects = Cave03;
@@ -77,7 +76,7 @@ public class AreaVisibilityToggle : MonoBehaviour
 				index++;
 			}
 		}
-		if (area2 == "cave01")
+		if (areaToShow == "cave01")
 		{
 			int index = 0;
 			GameObject[] objects = Cave01;
@@ -91,7 +90,7 @@ public class AreaVisibilityToggle : MonoBehaviour
 				index++;
 			}
 		}
-		if (area2 == "cave02")
+		if (areaToShow == "cave02")
 		{
 			int index = 0;
 			GameObject[] objects = Cave02;
@@ -105,7 +104,7 @@ public class AreaVisibilityToggle : MonoBehaviour
 				index++;
 			}
 		}
-		if (area2 == "cave03")
+		if (areaToShow == "cave03")
 		{
 			int index = 0;
 			GameObject[] objects = Cave03;
@@ -125,9 +124,9 @@ public class AreaVisibilityToggle : MonoBehaviour
 	/// The show flag decides the result for the named group: true makes every renderer visible and
 	/// false hides them. The checks are separate ifs, but at most one name can match.
 	/// </summary>
-	public virtual void showHide(string groupToHide, bool show)
+	public virtual void showHide(string group, bool show)
 	{
-		if (groupToHide == "cave01")
+		if (group == "cave01")
 		{
 			int index = 0;
 			GameObject[] objects = Cave01;
@@ -141,7 +140,7 @@ public class AreaVisibilityToggle : MonoBehaviour
 				index++;
 			}
 		}
-		if (groupToHide == "cave02")
+		if (group == "cave02")
 		{
 			int index = 0;
 			GameObject[] objects = Cave02;
@@ -155,7 +154,7 @@ public class AreaVisibilityToggle : MonoBehaviour
 				index++;
 			}
 		}
-		if (groupToHide == "cave03")
+		if (group == "cave03")
 		{
 			int index = 0;
 			GameObject[] objects = Cave03;
@@ -169,7 +168,7 @@ public class AreaVisibilityToggle : MonoBehaviour
 				index++;
 			}
 		}
-		if (groupToHide == "factory")
+		if (group == "factory")
 		{
 			int index = 0;
 			GameObject[] objects = Factory;
@@ -183,7 +182,7 @@ public class AreaVisibilityToggle : MonoBehaviour
 				index++;
 			}
 		}
-		if (groupToHide == "maze")
+		if (group == "maze")
 		{
 			int index = 0;
 			GameObject[] objects = Maze;

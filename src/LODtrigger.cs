@@ -11,9 +11,9 @@ public class LODdoubleTrigger : MonoBehaviour
 	{
 		if (collision.gameObject.tag == "Player")
 		{
-			AreaVisibilityToggle component = (AreaVisibilityToggle)GameObject.Find("_Manager").GetComponent(typeof(AreaVisibilityToggle));
-			component.showHide(groupToHide, false);
-			component.showHide(groupToShow, true);
+			AreaVisibilityToggle areaVisibility = (AreaVisibilityToggle)GameObject.Find("_Manager").GetComponent(typeof(AreaVisibilityToggle));
+			areaVisibility.showHide(groupToHide, false);
+			areaVisibility.showHide(groupToShow, true);
 		}
 	}
 }
@@ -31,8 +31,8 @@ public class LODtrigger : MonoBehaviour
 	{
 		if (collision.gameObject.tag == "Player")
 		{
-			AreaVisibilityToggle component = (AreaVisibilityToggle)GameObject.Find("_Manager").GetComponent(typeof(AreaVisibilityToggle));
-			component.showHide(groupToHide, show);
+			AreaVisibilityToggle areaVisibility = (AreaVisibilityToggle)GameObject.Find("_Manager").GetComponent(typeof(AreaVisibilityToggle));
+			areaVisibility.showHide(groupToHide, show);
 			if (newLoaction != string.Empty)
 			{
 				Control.location = newLoaction;

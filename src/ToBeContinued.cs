@@ -20,8 +20,8 @@ public class ToBeContinued : MonoBehaviour
 		(GameObject.Find("Forward").GetComponent(typeof(GUITexture)) as GUITexture).enabled = false;
 		(GameObject.Find("snapshotGUI").GetComponent(typeof(GUITexture)) as GUITexture).enabled = false;
 		GameObject TBC = GameObject.Find("ToBeContinued");
-		GameObject Ep3 = GameObject.Find("Ep3000");
-		Ep3.transform.renderer.enabled = true;
+		GameObject ep3 = GameObject.Find("Ep3000");
+		ep3.transform.renderer.enabled = true;
 		float t = 0f;
 		while (t <= 1f)
 		{
@@ -30,7 +30,7 @@ public class ToBeContinued : MonoBehaviour
 			t += Time.deltaTime / 2f;
 			float logoColor = Mathf.SmoothStep(0f, 1f, t);
 			TBC.transform.renderer.material.SetColor("_Emissive", new Color(logoColor, logoColor, logoColor, logoColor));
-			Ep3.transform.renderer.material.SetColor("_Color", new Color(logoColor, logoColor, logoColor, logoColor));
+			ep3.transform.renderer.material.SetColor("_Color", new Color(logoColor, logoColor, logoColor, logoColor));
 			yield return null;
 		}
 	}
